@@ -1,0 +1,223 @@
+namespace Noisette
+{
+    /// <summary>
+    /// Modal dialog that writes a chosen number of seconds of noise to a WAV file, reporting
+    /// progress and letting Close stop the write.
+    /// </summary>
+    public class SaveNoiseForm : System.Windows.Forms.Form
+    {
+        NoiseGenerator GeneratorStream;
+        System.DateTime ProgressLastSetTime;
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Button CloseButton;
+        private System.Windows.Forms.Label ProgressLabel;
+        private System.Windows.Forms.Label ProgressValueLabel;
+        private System.Windows.Forms.Label DurationLabel;
+        private System.Windows.Forms.ComboBox DurationComboBox;
+
+        public SaveNoiseForm()
+        {
+            InitializeComponent();
+        }
+        public SaveNoiseForm(NoiseGenerator generatorStream) : this()
+        {
+            GeneratorStream = generatorStream;
+        }
+        /// <summary>
+        /// Selecting the empty first entry fails to parse and saves nothing; each other entry
+        /// starts a save at once.
+        /// </summary>
+        private void DurationComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            int durationArg = 0;
+            if (int.TryParse(DurationComboBox.Text, out durationArg))
+            {
+                SaveNoise(durationArg);
+            }
+        }
+
+        // Methods
+        private void SaveNoise(int duration)
+        {
+            if (duration <= 0)
+            {
+                return;
+            }
+
+            try
+            {
+                // Both controls are disabled so another duration cannot start a nested save from
+                // the DoEvents pumping during the write.
+                CloseButton.Enabled = false;
+                DurationComboBox.Enabled = false;
+
+                // MinValue makes the next progress report update the label instead of being
+                // throttled.
+                ProgressLastSetTime = System.DateTime.MinValue;
+                SetProgressAndShouldAbortArg(fileName: null, progress: 0);
+
+                string fileName;
+                using (var ofd = new System.Windows.Forms.SaveFileDialog())
+                {
+                    ofd.CheckPathExists = true;
+                    ofd.AddExtension = true;
+                    ofd.DefaultExt = ".wav";
+                    ofd.Filter = "Noise files (*.wav)|*.wav";
+                    ofd.FileName = GeneratorStream.Name;
+                    if (ofd.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
+                    {
+                        // Clearing the text lets the same duration be picked again later; the
+                        // finally block clears it too.
+                        DurationComboBox.Text = "";
+                        return;
+                    }
+                    fileName = ofd.FileName;
+                }
+
+                // Lets the save dialog finish closing and repaint before the long write blocks the
+                // UI thread.
+                System.Windows.Forms.Application.DoEvents();
+                SaveNoise(fileName, GeneratorStream, duration);
+                // A progress of 1 skips the throttle, so the label always ends at 100%.
+                SetProgressAndShouldAbortArg(fileName: fileName, progress: 1);
+            }
+            finally
+            {
+                DurationComboBox.Text = "";
+                DurationComboBox.Enabled = true;
+                CloseButton.Enabled = true;
+            }
+        }
+        private void SaveNoise(string fileNameArg, NoiseGenerator streamArg, int durationArg)
+        {
+            streamArg.SaveNoise(fileNameArg, durationArg, SetProgressAndShouldAbortArg);
+        }
+        /// <summary>
+        /// Callback for the generator: returns true when the dialog has been closed with Cancel or
+        /// Abort, asking the write to stop.
+        /// </summary>
+        private bool SetProgressAndShouldAbortArg(string fileName, double progress)
+        {
+            var now = System.DateTime.UtcNow;
+            // Progress strictly between 0 and 1 updates at most once per second; 0 and 1 always
+            // update.
+            if (progress > 0 && progress < 1 && now < ProgressLastSetTime.AddSeconds(1))
+            {
+                return false;
+            }
+            ProgressLastSetTime = now;
+
+            ProgressValueLabel.Text = string.Format("{0:f1}%", 100 * progress);
+            ProgressValueLabel.Refresh();
+            // Pumps messages so the label repaints and a Close click can set DialogResult during
+            // the write.
+            System.Windows.Forms.Application.DoEvents();
+
+            return DialogResult == System.Windows.Forms.DialogResult.Cancel || DialogResult == System.Windows.Forms.DialogResult.Abort;
+        }
+
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SaveNoiseForm));
+            CloseButton = new System.Windows.Forms.Button();
+            ProgressLabel = new System.Windows.Forms.Label();
+            ProgressValueLabel = new System.Windows.Forms.Label();
+            DurationLabel = new System.Windows.Forms.Label();
+            DurationComboBox = new System.Windows.Forms.ComboBox();
+            SuspendLayout();
+            // 
+            // CloseButton
+            // 
+            CloseButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            CloseButton.Enabled = false;
+            CloseButton.Location = new System.Drawing.Point(100, 80);
+            CloseButton.Name = "CloseButton";
+            CloseButton.Size = new System.Drawing.Size(70, 23);
+            CloseButton.TabIndex = 14;
+            CloseButton.Text = "Close";
+            CloseButton.UseVisualStyleBackColor = true;
+            // 
+            // ProgressLabel
+            // 
+            ProgressLabel.AutoSize = true;
+            ProgressLabel.Location = new System.Drawing.Point(10, 45);
+            ProgressLabel.Name = "ProgressLabel";
+            ProgressLabel.Size = new System.Drawing.Size(60, 16);
+            ProgressLabel.TabIndex = 15;
+            ProgressLabel.Text = "Progress";
+            // 
+            // ProgressValueLabel
+            // 
+            ProgressValueLabel.AutoSize = true;
+            ProgressValueLabel.Location = new System.Drawing.Point(70, 45);
+            ProgressValueLabel.Name = "ProgressValueLabel";
+            ProgressValueLabel.Size = new System.Drawing.Size(15, 16);
+            ProgressValueLabel.TabIndex = 16;
+            ProgressValueLabel.Text = "0";
+            // 
+            // DurationLabel
+            // 
+            DurationLabel.AutoSize = true;
+            DurationLabel.Location = new System.Drawing.Point(10, 15);
+            DurationLabel.Name = "DurationLabel";
+            DurationLabel.Size = new System.Drawing.Size(153, 16);
+            DurationLabel.TabIndex = 17;
+            DurationLabel.Text = "Seconds of noise to save";
+            // 
+            // DurationComboBox
+            // 
+            DurationComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            DurationComboBox.FormattingEnabled = true;
+            DurationComboBox.Items.AddRange(new object[] {
+            "",
+            "10",
+            "100",
+            "500",
+            "1000",
+            "5000",
+            "10000",
+            "25000",
+            "50000"});
+            DurationComboBox.Location = new System.Drawing.Point(170, 10);
+            DurationComboBox.Name = "DurationComboBox";
+            DurationComboBox.Size = new System.Drawing.Size(70, 24);
+            DurationComboBox.TabIndex = 18;
+            DurationComboBox.SelectedIndexChanged += new System.EventHandler(DurationComboBox_SelectedIndexChanged);
+            // 
+            // SaveNoiseForm
+            // 
+            AcceptButton = CloseButton;
+            AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
+            AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            CancelButton = CloseButton;
+            ClientSize = new System.Drawing.Size(254, 116);
+            Controls.Add(DurationComboBox);
+            Controls.Add(DurationLabel);
+            Controls.Add(ProgressValueLabel);
+            Controls.Add(ProgressLabel);
+            Controls.Add(CloseButton);
+            Font = new System.Drawing.Font("Arial", 9.75F);
+            FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+            Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            MaximizeBox = false;
+            MinimizeBox = false;
+            Name = "SaveNoiseForm";
+            ShowInTaskbar = false;
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            Text = "Save noise";
+            ResumeLayout(false);
+            PerformLayout();
+        }
+    }
+}
