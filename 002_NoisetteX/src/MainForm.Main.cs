@@ -426,6 +426,13 @@ namespace NoisetteX
 					LoadNextNoise(noiseIndexArg, reloadArg);
 
 					audio = NoiseAudios[noiseIndexArg];
+
+					// The next playlist entry may be a comment or a missing file, which leaves
+					// no player; a later tick moves on from it.
+					if (audio == null)
+					{
+						return;
+					}
 				}
 			}
 

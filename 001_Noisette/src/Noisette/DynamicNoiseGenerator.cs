@@ -38,8 +38,10 @@ namespace Noisette {
 			int frameCount = countArg / SampleGenerators[0].BytesPerFrame;
 			int sampleGeneratorCount = SampleGenerators.Length;
 
-			// Returning early writes nothing, so the buffer keeps its prior contents while Read
-			// still reports countArg bytes.
+			// Cleared first, so returning early gives silence rather than the buffer's prior
+			// contents, which an output that reuses its buffer would play again.
+			Array.Clear(bufferArg, 0, countArg);
+
 			if (ReactiveNoiseManager.Configuration.UseThreshold && !ReactiveNoiseManager.MicrophoneSamplesExceedThreshold()) {
 				return;
 			}

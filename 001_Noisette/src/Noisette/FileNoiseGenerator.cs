@@ -31,13 +31,14 @@ namespace Noisette
 		}
 
 		/// <summary>
-		/// While the threshold is in use and the microphone is quiet, returns countArg without
-		/// writing, so the buffer keeps its prior content.
+		/// While the threshold is in use and the microphone is quiet, returns countArg bytes of
+		/// silence.
 		/// </summary>
 		public override int Read(byte[] bufferArg, int offsetArg, int countArg)
 		{
 			if (ReactiveNoiseManager.Configuration.UseThreshold && !ReactiveNoiseManager.MicrophoneSamplesExceedThreshold())
 			{
+				Array.Clear(bufferArg, offsetArg, countArg);
 				return countArg;
 			}
 

@@ -59,16 +59,15 @@ namespace Noisette
         {
             try
             {
+                // Set once the constructor has filled the controls from the settings, and before
+                // the microphone is opened, so SetMicrophoneError's unticking reaches the settings.
+                ConfigurationMayBeChanged = true;
+
                 ReactiveNoiseManager = new ReactiveNoiseManager(Program.AppSettings.ReactiveNoise, SetMicrophoneError, SetMicrophoneLevel);
 
                 PopulateNoiseGeneratorComboBox();
 
                 NoiseGeneratorComboBox.Focus();
-
-                // Set last, so change events raised while the controls are filled from settings
-                // and the combo box is populated do not write half-initialised values back into
-                // the settings.
-                ConfigurationMayBeChanged = true;
             }
             catch(Exception ex)
             {

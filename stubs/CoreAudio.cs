@@ -1,0 +1,145 @@
+// Stand-in for the Windows audio devices (Core Audio, through COM), which this machine lacks:
+// one default playback endpoint whose mute is process-wide state, and one default capture
+// endpoint that exists only when STUB_AUDIO_IN names a WAV file (see WasapiCapture).
+using System.IO;
+
+namespace NAudio.CoreAudioApi
+{
+    public enum DataFlow
+    {
+        Render,
+        Capture,
+        All
+    }
+
+    public enum Role
+    {
+        Console,
+        Multimedia,
+        Communications
+    }
+
+    [System.Flags]
+    public enum DeviceState
+    {
+        Active = 1,
+        Disabled = 2,
+        NotPresent = 4,
+        Unplugged = 8,
+        All = 15
+    }
+
+    public enum AudioClientShareMode
+    {
+        Shared,
+        Exclusive
+    }
+
+    public class MMDeviceEnumerator
+    {
+        /// <summary>
+        /// Render gives the playback endpoint; Capture gives the capture endpoint, or null when
+        /// there is none.
+        /// </summary>
+        public MMDevice GetDefaultAudioEndpoint(DataFlow dataFlow, Role role)
+        {
+            if (dataFlow == DataFlow.Capture)
+            {
+                return MMDevice.GetDefaultCapture();
+            }
+
+            return MMDevice.GetDefaultPlayback();
+        }
+    }
+
+    public class MMDevice
+    {
+        private static readonly AudioMeterInformation PlaybackMeter = new AudioMeterInformation();
+        private static readonly AudioEndpointVolume PlaybackVolume = new AudioEndpointVolume("system playback");
+        private static readonly AudioMeterInformation CaptureMeter = new AudioMeterInformation();
+        private static readonly AudioEndpointVolume CaptureVolume = new AudioEndpointVolume("microphone");
+
+        public string FriendlyName { get; private set; }
+        public DeviceState State { get; private set; }
+        public AudioMeterInformation AudioMeterInformation { get; private set; }
+        public AudioEndpointVolume AudioEndpointVolume { get; private set; }
+
+        internal static bool PlaybackMuted
+        {
+            get { return PlaybackVolume.Mute; }
+        }
+
+        private MMDevice(string friendlyName, AudioMeterInformation meter, AudioEndpointVolume volume)
+        {
+            FriendlyName = friendlyName;
+            State = DeviceState.Active;
+            AudioMeterInformation = meter;
+            AudioEndpointVolume = volume;
+        }
+
+        internal static MMDevice GetDefaultPlayback()
+        {
+            return new MMDevice("Speakers (stand-in)", PlaybackMeter, PlaybackVolume);
+        }
+
+        internal static MMDevice GetDefaultCapture()
+        {
+            string fileName = CaptureFileName;
+
+            if (string.IsNullOrEmpty(fileName))
+            {
+                return null;
+            }
+
+            return new MMDevice("Microphone (" + Path.GetFileName(fileName) + ")", CaptureMeter, CaptureVolume);
+        }
+
+        internal static string CaptureFileName
+        {
+            get { return System.Environment.GetEnvironmentVariable("STUB_AUDIO_IN"); }
+        }
+
+        internal static void SetCapturePeak(float peak)
+        {
+            CaptureMeter.MasterPeakValue = peak;
+        }
+    }
+
+    public class AudioMeterInformation
+    {
+        private volatile float Peak;
+
+        /// <summary>
+        /// Peak of the latest block the device handled, 0 to 1.
+        /// </summary>
+        public float MasterPeakValue
+        {
+            get { return Peak; }
+            internal set { Peak = value; }
+        }
+    }
+
+    public class AudioEndpointVolume
+    {
+        private readonly string Name;
+        private volatile bool Muted;
+
+        internal AudioEndpointVolume(string name)
+        {
+            Name = name;
+        }
+
+        public bool Mute
+        {
+            get
+            {
+                return Muted;
+            }
+            set
+            {
+                Muted = value;
+                System.Diagnostics.Trace.WriteLine("Stub audio: " + Name + (value ? " muted" : " unmuted"));
+            }
+        }
+    }
+}
