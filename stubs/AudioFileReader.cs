@@ -9,21 +9,28 @@ namespace NAudio.Wave
 {
     public class AudioFileReader : WaveStream
     {
+        private readonly string FileName;
         private readonly WaveFileReader WaveReader;
         private readonly ISampleProvider WaveSamples;
-        private readonly MpegFile MpegReader;
         private readonly WaveFormat FloatFormat;
         private readonly long FloatLength;
+        private MpegFile MpegReader;
+        private long MpegPosition;
         private float[] Samples = new float[0];
 
         public AudioFileReader(string fileName)
         {
+            FileName = fileName;
+
             if (string.Equals(Path.GetExtension(fileName), ".mp3", StringComparison.OrdinalIgnoreCase))
             {
-                // NLayer's own Length is an estimate, so the file is decoded once to count.
-                FloatLength = CountMpegBytes(fileName);
+                // NLayer's own Length can be off by a frame and its seeking gave no data at some
+                // positions, so the file is decoded once to count, and repositioning reopens and
+                // skips.
                 MpegReader = new MpegFile(fileName);
                 FloatFormat = WaveFormat.CreateIeeeFloatWaveFormat(MpegReader.SampleRate, MpegReader.Channels);
+                FloatLength = SkipMpeg(long.MaxValue);
+                Position = 0;
             }
             else
             {
@@ -50,7 +57,7 @@ namespace NAudio.Wave
             {
                 if (MpegReader != null)
                 {
-                    return MpegReader.Position;
+                    return MpegPosition;
                 }
 
                 return WaveReader.Position / WaveReader.BlockAlign * FloatFormat.BlockAlign;
@@ -59,7 +66,10 @@ namespace NAudio.Wave
             {
                 if (MpegReader != null)
                 {
-                    MpegReader.Position = value;
+                    MpegReader.Dispose();
+                    MpegReader = new MpegFile(FileName);
+                    MpegPosition = 0;
+                    SkipMpeg(value - value % FloatFormat.BlockAlign);
                 }
                 else
                 {
@@ -77,9 +87,18 @@ namespace NAudio.Wave
                 Samples = new float[samplesWanted];
             }
 
-            int samplesRead = MpegReader != null
-                ? MpegReader.ReadSamples(Samples, 0, samplesWanted)
-                : WaveSamples.Read(Samples, 0, samplesWanted);
+            int samplesRead;
+
+            if (MpegReader != null)
+            {
+                samplesRead = MpegReader.ReadSamples(Samples, 0, samplesWanted);
+                MpegPosition += samplesRead * 4;
+            }
+            else
+            {
+                samplesRead = WaveSamples.Read(Samples, 0, samplesWanted);
+            }
+
             Buffer.BlockCopy(Samples, 0, buffer, offset, samplesRead * 4);
             return samplesRead * 4;
         }
@@ -102,21 +121,22 @@ namespace NAudio.Wave
             base.Dispose(disposing);
         }
 
-        private static long CountMpegBytes(string fileName)
+        /// <summary>
+        /// Decodes and drops up to the given number of bytes; returns how many there were.
+        /// </summary>
+        private long SkipMpeg(long bytes)
         {
-            using (MpegFile counter = new MpegFile(fileName))
+            float[] samples = new float[16384];
+            long skipped = 0;
+            int samplesRead;
+
+            while ((samplesRead = MpegReader.ReadSamples(samples, 0, (int)Math.Min(samples.Length, (bytes - skipped) / 4))) > 0)
             {
-                float[] samples = new float[16384];
-                long total = 0;
-                int samplesRead;
-
-                while ((samplesRead = counter.ReadSamples(samples, 0, samples.Length)) > 0)
-                {
-                    total += samplesRead * 4;
-                }
-
-                return total;
+                skipped += samplesRead * 4;
             }
+
+            MpegPosition += skipped;
+            return skipped;
         }
     }
 }

@@ -55,19 +55,14 @@ namespace NAudio.CoreAudioApi
     public class MMDevice
     {
         private static readonly AudioMeterInformation PlaybackMeter = new AudioMeterInformation();
-        private static readonly AudioEndpointVolume PlaybackVolume = new AudioEndpointVolume("system playback");
-        private static readonly AudioMeterInformation CaptureMeter = new AudioMeterInformation();
+        internal static readonly AudioEndpointVolume PlaybackVolume = new AudioEndpointVolume("system playback");
+        internal static readonly AudioMeterInformation CaptureMeter = new AudioMeterInformation();
         private static readonly AudioEndpointVolume CaptureVolume = new AudioEndpointVolume("microphone");
 
         public string FriendlyName { get; private set; }
         public DeviceState State { get; private set; }
         public AudioMeterInformation AudioMeterInformation { get; private set; }
         public AudioEndpointVolume AudioEndpointVolume { get; private set; }
-
-        internal static bool PlaybackMuted
-        {
-            get { return PlaybackVolume.Mute; }
-        }
 
         private MMDevice(string friendlyName, AudioMeterInformation meter, AudioEndpointVolume volume)
         {
@@ -98,25 +93,14 @@ namespace NAudio.CoreAudioApi
         {
             get { return System.Environment.GetEnvironmentVariable("STUB_AUDIO_IN"); }
         }
-
-        internal static void SetCapturePeak(float peak)
-        {
-            CaptureMeter.MasterPeakValue = peak;
-        }
     }
 
     public class AudioMeterInformation
     {
-        private volatile float Peak;
-
         /// <summary>
-        /// Peak of the latest block the device handled, 0 to 1.
+        /// Peak of the latest block the device delivered, 0 to 1 (the playback meter stays 0).
         /// </summary>
-        public float MasterPeakValue
-        {
-            get { return Peak; }
-            internal set { Peak = value; }
-        }
+        public float MasterPeakValue { get; internal set; }
     }
 
     public class AudioEndpointVolume

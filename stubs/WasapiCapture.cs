@@ -23,11 +23,6 @@ namespace NAudio.Wave
 
         public WasapiCapture()
         {
-            if (GetDefaultCaptureDevice() == null)
-            {
-                throw new InvalidOperationException("No capture device: STUB_AUDIO_IN is not set.");
-            }
-
             Reader = new WaveFileReader(MMDevice.CaptureFileName);
             WaveFormat = Reader.WaveFormat;
             int blockBytes = (int)((long)WaveFormat.AverageBytesPerSecond * BlockMilliseconds / 1000);
@@ -80,7 +75,7 @@ namespace NAudio.Wave
                 filled += bytesRead;
             }
 
-            MMDevice.SetCapturePeak(FindPeak());
+            MMDevice.CaptureMeter.MasterPeakValue = FindPeak();
             DataAvailable?.Invoke(this, new WaveInEventArgs(Buffer, filled));
         }
 

@@ -95,7 +95,7 @@ namespace NAudio.Wave
 
             if (Writer != null)
             {
-                Writer.Write(MMDevice.PlaybackMuted ? Silence : Buffer, 0, bytesRead);
+                Writer.Write(MMDevice.PlaybackVolume.Mute ? Silence : Buffer, 0, bytesRead);
                 Writer.Flush();
             }
         }

@@ -298,7 +298,9 @@ namespace NoisetteX
 
 		private void ToggleWindowState()
 		{
-			if (WindowState == FormWindowState.Minimized)
+			// A hidden window counts as minimised, for where no window manager minimises it
+			// (Mono under Xvfb).
+			if (WindowState == FormWindowState.Minimized || !Visible)
 			{
 				ShowWindow();
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -55,25 +56,22 @@ namespace Noisette.Tests
         }
 
         /// <summary>
-        /// Peak (0 to 1) and length in seconds of a WAV file, in any of its formats.
+        /// The first channel of a WAV file, in any of its formats, as samples from -1 to 1.
         /// </summary>
-        public static (double peak, double seconds) ReadWav(string fileName)
+        public static float[] ReadChannel(string fileName)
         {
             using (var reader = new WaveFileReader(fileName))
             {
                 var samples = reader.ToSampleProvider();
-                var block = new float[4096];
-                double peak = 0;
-                int count;
-                while ((count = samples.Read(block, 0, block.Length)) > 0)
-                {
-                    for (int i = 0; i < count; i++)
-                    {
-                        peak = Math.Max(peak, Math.Abs(block[i]));
-                    }
-                }
-                return (peak, reader.TotalTime.TotalSeconds);
+                var all = new float[reader.SampleCount * samples.WaveFormat.Channels];
+                int count = samples.Read(all, 0, all.Length);
+                return all.Take(count).Where((sample, i) => i % samples.WaveFormat.Channels == 0).ToArray();
             }
+        }
+
+        public static double Peak(float[] samples, double fromSeconds = 0, double untilSeconds = double.MaxValue)
+        {
+            return samples.Skip((int)(fromSeconds * 44100)).Take((int)Math.Min(int.MaxValue, untilSeconds * 44100 - fromSeconds * 44100)).Select(Math.Abs).DefaultIfEmpty().Max();
         }
 
         public static void Pump(double seconds)
@@ -90,7 +88,10 @@ namespace Noisette.Tests
         {
             try
             {
-                return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+                Type type = target as Type ?? target.GetType();
+                MethodInfo info = type.GetMethods(BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                    .First(m => m.Name == method && m.GetParameters().Length == args.Length);
+                return info.Invoke(target is Type ? null : target, args);
             }
             catch (TargetInvocationException ex)
             {

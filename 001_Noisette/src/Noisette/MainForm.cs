@@ -164,15 +164,16 @@ namespace Noisette
 
         private void HideWindow()
         {
-            // Hidden first, then minimised, so ToggleWindowState sees Minimized and restores the
-            // window on the next tray click.
+            // Hidden first, then minimised, so ToggleWindowState restores the window on the next
+            // tray click; where no window manager minimises it (Mono under Xvfb), being hidden
+            // is enough.
             Hide();
             WindowState = FormWindowState.Minimized;
         }
 
         private void ToggleWindowState()
         {
-            if(WindowState == FormWindowState.Minimized)
+            if(WindowState == FormWindowState.Minimized || !Visible)
                 ShowWindow();
             else
                 HideWindow();

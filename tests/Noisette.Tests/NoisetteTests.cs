@@ -1,0 +1,354 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Got.Libraries;
+using NAudio.CoreAudioApi;
+using Xunit;
+using static Noisette.Tests.TestFiles;
+
+namespace Noisette.Tests
+{
+    public class NoisetteTests : IDisposable
+    {
+        private readonly System.Collections.Generic.List<MainForm> Forms = new System.Collections.Generic.List<MainForm>();
+
+        /// <summary>
+        /// Starts as Program.Main does, with the system playback unmuted.
+        /// </summary>
+        private MainForm Start(Action<AppSettings> configure = null)
+        {
+            new MMDeviceEnumerator().GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).AudioEndpointVolume.Mute = false;
+            Program.AppSettings = AppSettings.Load();
+            configure?.Invoke(Program.AppSettings);
+            var form = new MainForm();
+            Forms.Add(form);
+            form.Show();
+            Pump(0.2);
+            return form;
+        }
+
+        /// <summary>
+        /// A test that failed midway leaves no microphone or player running into the next one.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (MainForm form in Forms.Where(f => !f.IsDisposed))
+            {
+                Shutdown(form);
+            }
+        }
+
+        /// <summary>
+        /// The tray's Close; the reactive noise manager's timer, which the program's exit ends,
+        /// is stopped too, so it does not go on muting in the next test.
+        /// </summary>
+        private static void Shutdown(MainForm form)
+        {
+            Call(form, "CloseMenuItem_Click", null, EventArgs.Empty);
+            Get<System.Windows.Forms.Timer>(Get<ReactiveNoiseManager>(form, "ReactiveNoiseManager"), "Timer")?.Stop();
+        }
+
+        /// <summary>
+        /// Picks the list entry of that name, plays it for seconds, then picks "[Select noise]".
+        /// </summary>
+        private static void Play(MainForm form, string name, double seconds)
+        {
+            var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
+            list.SelectedItem = list.Items.OfType<NoiseGenerator>().First(n => n.Name == name);
+            Pump(seconds);
+            list.SelectedIndex = 0;
+        }
+
+        private static float[][] Outputs(string folder)
+        {
+            return Directory.GetFiles(folder, "*.wav").OrderBy(f => f).Select(ReadChannel).ToArray();
+        }
+
+        private static string MicrophoneFile(double amplitude)
+        {
+            return MakeWav(Path.Combine(NewFolder(), "mic.wav"), 1, amplitude);
+        }
+
+        [Fact]
+        public void Start_ListsTheNoiseFilesFirst_AndAFileLoopsWithoutEnd()
+        {
+            string output = Isolate();
+            string sounds = AssemblyUtil.GetAppFileName(MainForm.NoiseFilesDirectory);
+            Directory.CreateDirectory(sounds);
+            MakeWav(Path.Combine(sounds, "Short.WAV"), 0.25, 0.5);
+            File.WriteAllText(Path.Combine(sounds, "notes.txt"), "");
+            try
+            {
+                MainForm form = Start();
+                var items = Get<ComboBox>(form, "NoiseGeneratorComboBox").Items;
+                Assert.Equal(MainForm.SelectNoiseGeneratorItem, items[0]);
+                Assert.Equal("Short.WAV", ((NoiseGenerator)items[1]).Name);
+                Assert.Equal(33, items.OfType<DynamicNoiseGenerator>().Count());
+                Assert.Equal("Air", ((NoiseGenerator)items[2]).Name);
+
+                Play(form, "Short.WAV", 1.0);
+                Shutdown(form);
+
+                float[] played = Outputs(output).Single();
+                Assert.True(played.Length > 0.8 * 44100);
+                Assert.InRange(Peak(played, 0.6, 0.8), 0.45, 0.55);
+            }
+            finally
+            {
+                Directory.Delete(sounds, true);
+            }
+        }
+
+        [Fact]
+        public void GeneratedNoise_PlaysUntilSelectNoiseIsPicked()
+        {
+            string output = Isolate();
+            MainForm form = Start();
+
+            Play(form, "Air", 0.6);
+            Pump(0.3);
+            Shutdown(form);
+
+            float[] played = Outputs(output).Single();
+            Assert.InRange(played.Length, 0.4 * 44100, 0.8 * 44100);
+            Assert.True(Peak(played) > 0.05);
+        }
+
+        [Fact]
+        public void Volume_ScalesGeneratedNoiseToSilence_AndSlfSetsTheFrequency()
+        {
+            string output = Isolate();
+            MainForm form = Start();
+            var volume = Get<TrackBar>(form, "GeneratedNoiseVolumeTrackBar");
+            var slf = Get<ComboBox>(form, "SuperLowFrequencyComboBox");
+
+            var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
+            list.SelectedItem = list.Items.OfType<NoiseGenerator>().First(n => n.Name == "Brown noise");
+            Pump(0.5);
+            volume.Value = 0;
+            Call(form, "ConfigurationChanged", volume, EventArgs.Empty);
+            Pump(0.6);
+            list.SelectedIndex = 0;
+
+            volume.Value = 100;
+            Call(form, "ConfigurationChanged", volume, EventArgs.Empty);
+            slf.SelectedItem = "20";
+            Play(form, "Low tone (SLF)", 0.7);
+            slf.SelectedItem = "100";
+            Play(form, "Low tone (SLF)", 0.7);
+            Shutdown(form);
+
+            float[][] played = Outputs(output);
+            Assert.True(Peak(played[0], 0, 0.3) > 0.05);
+            Assert.Equal(0, Peak(played[0], played[0].Length / 44100.0 - 0.3));
+            Assert.InRange(ZeroCrossings(played[1], 0.5), 19, 21);
+            Assert.InRange(ZeroCrossings(played[2], 0.5), 99, 101);
+        }
+
+        private static int ZeroCrossings(float[] samples, double seconds)
+        {
+            int count = 0;
+            for (int i = 1; i < seconds * 44100; i++)
+            {
+                if (samples[i - 1] < 0 != samples[i] < 0)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        [Fact]
+        public void SaveNoise_WritesTheAskedSeconds_AndStopsWhenTheDialogIsClosed()
+        {
+            Isolate();
+            MainForm form = Start();
+            var noise = Get<ComboBox>(form, "NoiseGeneratorComboBox").Items.OfType<NoiseGenerator>().First(n => n.Name == "Rain");
+            string fileName = Path.Combine(NewFolder(), "Rain.wav");
+
+            using (var saveForm = new SaveNoiseForm(noise))
+            {
+                Call(saveForm, "SaveNoise", fileName, noise, 3);
+                Assert.Equal(3 * 44100, ReadChannel(fileName).Length);
+
+                saveForm.DialogResult = DialogResult.Cancel;
+                Call(saveForm, "SaveNoise", fileName, noise, 10);
+                Assert.Equal(1 * 44100, ReadChannel(fileName).Length);
+            }
+            Shutdown(form);
+        }
+
+        [Fact]
+        public void CtrlF5_SavesRelaxationNoisesIntoTheTempFolder_AndAShutdownStopsIt()
+        {
+            Isolate();
+            string air = AssemblyUtil.GetTempAppFileName("Air") + ".wav";
+            string mediumAir = AssemblyUtil.GetTempAppFileName("Medium air") + ".wav";
+            File.Delete(air);
+            File.Delete(mediumAir);
+            MainForm form = Start();
+
+            var queryEndSession = Message.Create(form.Handle, 17, IntPtr.Zero, IntPtr.Zero);
+            Call(form, "WndProc", queryEndSession);
+            Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.F5));
+
+            Assert.Equal(44100, ReadChannel(air).Length);
+            Assert.False(File.Exists(mediumAir));
+            Assert.Contains("Air.wav", Get<TextBox>(form, "TipsTextBox").Text);
+            form.Close();
+        }
+
+        [Fact]
+        public void Keys_DigitsPickEntries_AndSpaceStops()
+        {
+            Isolate();
+            MainForm form = Start();
+            var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
+
+            Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.D3));
+            Assert.Equal(3, list.SelectedIndex);
+            Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.D0));
+            Assert.Equal(10, list.SelectedIndex);
+            Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Space));
+            Assert.Equal(0, list.SelectedIndex);
+            Shutdown(form);
+        }
+
+        [Fact]
+        public void Threshold_LetsNoisePlayOnlyWhileTheMicrophoneIsLouder()
+        {
+            string output = Isolate(MicrophoneFile(0.8));
+            MainForm form = Start(settings => settings.ReactiveNoise.UseThreshold = true);
+            var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
+            list.SelectedItem = list.Items.OfType<NoiseGenerator>().First(n => n.Name == "Static");
+            Pump(0.8);
+            Assert.InRange(Get<ProgressBar>(form, "MicrophoneLevelProgressBar").Value, 75, 80);
+            Assert.Equal(100, Get<ProgressBar>(form, "MicrophoneLevelsExceedingThresholdProgressBar").Value);
+
+            var threshold = Get<TrackBar>(form, "ReactiveNoiseThresholdTrackBar");
+            threshold.Value = 90;
+            Call(form, "ConfigurationChanged", threshold, EventArgs.Empty);
+            Pump(0.8);
+            Assert.Equal(0, Get<ProgressBar>(form, "MicrophoneLevelsExceedingThresholdProgressBar").Value);
+            Shutdown(form);
+
+            float[] noise = Outputs(output)[1];
+            Assert.True(Peak(noise, 0.3, 0.7) > 0.01);
+            Assert.Equal(0, Peak(noise, noise.Length / 44100.0 - 0.5));
+        }
+
+        [Fact]
+        public void Echo_PlaysTheMicrophoneAtItsVolume()
+        {
+            string output = Isolate(MicrophoneFile(0.2));
+            MainForm form = Start(settings =>
+            {
+                settings.ReactiveNoise.PlayWhatMicrophoneRecords = true;
+                settings.ReactiveNoise.MicrophonePlaybackVolume = 2;
+            });
+            Pump(1.0);
+            Shutdown(form);
+
+            Assert.InRange(Peak(Outputs(output)[0]), 0.38, 0.41);
+        }
+
+        [Fact]
+        public void Mute_FollowsTheThreshold_AndIsSetAgainEveryFiveSeconds()
+        {
+            Isolate(MicrophoneFile(0.2));
+            var playback = new MMDeviceEnumerator().GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).AudioEndpointVolume;
+            playback.Mute = false;
+            MainForm form = Start(settings =>
+            {
+                settings.ReactiveNoise.UseThreshold = true;
+                settings.ReactiveNoise.ThresholdAffectsSystemPlaybackMute = true;
+            });
+            Pump(0.5);
+            Assert.True(playback.Mute);
+
+            var threshold = Get<TrackBar>(form, "ReactiveNoiseThresholdTrackBar");
+            threshold.Value = 10;
+            Call(form, "ConfigurationChanged", threshold, EventArgs.Empty);
+            Pump(0.5);
+            Assert.False(playback.Mute);
+
+            playback.Mute = true;
+            Pump(5.5);
+            Assert.False(playback.Mute);
+            Shutdown(form);
+        }
+
+        [Fact]
+        public void NoMicrophone_UnticksAndDisablesTheReactiveOptions_AndNoisePlays()
+        {
+            string output = Isolate();
+            MainForm form = Start(settings =>
+            {
+                settings.ReactiveNoise.UseThreshold = true;
+                settings.ReactiveNoise.PlayWhatMicrophoneRecords = true;
+            });
+
+            Assert.False(Get<CheckBox>(form, "UseReactiveNoiseThresholdCheckBox").Checked);
+            Assert.False(Get<CheckBox>(form, "PlayWhatMicrophoneRecordsCheckBox").Checked);
+            Assert.False(Get<GroupBox>(form, "ReactiveNoiseGroupBox").Enabled);
+            Assert.StartsWith("No audio recording device", Get<TextBox>(form, "TipsTextBox").Text);
+            Assert.False(Program.AppSettings.ReactiveNoise.UseThreshold);
+
+            Play(form, "Static", 0.4);
+            Shutdown(form);
+            Assert.True(Peak(Outputs(output).Single()) > 0.01);
+        }
+
+        [Fact]
+        public void TrayAndWindow_CloseHidesToTheTray_AndTheTrayCloseSavesThePosition()
+        {
+            Isolate();
+            MainForm form = Start();
+
+            form.Close();
+            Assert.False(form.Visible);
+            Call(form, "MainNotifyIcon_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.True(form.Visible);
+
+            form.Location = new System.Drawing.Point(123, 77);
+            Shutdown(form);
+            Assert.True(form.IsDisposed);
+
+            MainForm next = Start();
+            Assert.Equal(new System.Drawing.Point(123, 77), next.Location);
+            Shutdown(next);
+        }
+
+        [Fact]
+        public void AboutAndExceptionDialogs_AreShown()
+        {
+            Isolate();
+            MainForm form = Start();
+            var texts = new System.Collections.Generic.List<string>();
+            var closer = new System.Windows.Forms.Timer { Interval = 300 };
+            closer.Tick += (sender, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                {
+                    texts.Add(string.Join(" ", open.Controls.Cast<Control>().Select(c => c.Text)));
+                    open.Close();
+                }
+            };
+            closer.Start();
+            var trace = new StringWriter();
+            Trace.Listeners.Add(new TextWriterTraceListener(trace, "test"));
+
+            Call(form, "AboutButton_Click", null, EventArgs.Empty);
+            Call(typeof(Program), "Application_ThreadException", null, new ThreadExceptionEventArgs(new InvalidOperationException("Boom in a handler")));
+            closer.Stop();
+            Trace.Listeners.Remove("test");
+
+            Assert.Equal(2, texts.Count);
+            Assert.Contains(MainForm.ReleaseDate, texts[0]);
+            Assert.Contains("Boom in a handler", trace.ToString());
+        }
+    }
+}
