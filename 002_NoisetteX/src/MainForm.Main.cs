@@ -143,6 +143,10 @@ namespace NoisetteX
 		{
 			if (DoShutdown)
 			{
+				// Taken out of the tray before the exit; under Mono an icon left for the finalizer
+				// crashes or hangs the exit.
+				MainNotifyIcon.Visible = false;
+
 				SettingsFromGui();
 				Program.AppSettings.Save(null);
 			}

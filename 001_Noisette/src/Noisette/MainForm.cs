@@ -82,6 +82,10 @@ namespace Noisette
             // the tray.
             if(DoShutdown)
             {
+                // Taken out of the tray before the exit; under Mono an icon left for the finalizer
+                // crashes or hangs the exit.
+                MainNotifyIcon.Visible = false;
+
                 if(WavePlayer != null)
                     WavePlayer.Close();
 
