@@ -56,10 +56,19 @@ namespace Noisette.Tests
         /// </summary>
         private static void Play(MainForm form, string name, double seconds)
         {
+            Pick(form, name);
+            Pump(seconds);
+            Get<ComboBox>(form, "NoiseGeneratorComboBox").SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Picks the list entry of that name, which starts it playing.
+        /// </summary>
+        private static NoiseGenerator Pick(MainForm form, string name)
+        {
             var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
             list.SelectedItem = list.Items.OfType<NoiseGenerator>().First(n => n.Name == name);
-            Pump(seconds);
-            list.SelectedIndex = 0;
+            return (NoiseGenerator)list.SelectedItem;
         }
 
         private static float[][] Outputs(string folder)
@@ -126,7 +135,7 @@ namespace Noisette.Tests
             var slf = Get<ComboBox>(form, "SuperLowFrequencyComboBox");
 
             var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
-            list.SelectedItem = list.Items.OfType<NoiseGenerator>().First(n => n.Name == "Brown noise");
+            Pick(form, "Brown noise");
             Pump(0.5);
             volume.Value = 0;
             Call(form, "ConfigurationChanged", volume, EventArgs.Empty);
@@ -222,8 +231,7 @@ namespace Noisette.Tests
         {
             string output = Isolate(MicrophoneFile(0.8));
             MainForm form = Start(settings => settings.ReactiveNoise.UseThreshold = true);
-            var list = Get<ComboBox>(form, "NoiseGeneratorComboBox");
-            list.SelectedItem = list.Items.OfType<NoiseGenerator>().First(n => n.Name == "Static");
+            Pick(form, "Static");
             Pump(0.8);
             Assert.InRange(Get<ProgressBar>(form, "MicrophoneLevelProgressBar").Value, 75, 80);
             Assert.Equal(100, Get<ProgressBar>(form, "MicrophoneLevelsExceedingThresholdProgressBar").Value);
