@@ -7,57 +7,39 @@ namespace NAudio.CoreAudioApi
 {
     public enum DataFlow
     {
-        Render,
-        Capture,
-        All
+        Render
     }
 
     public enum Role
     {
-        Console,
-        Multimedia,
-        Communications
+        Multimedia
     }
 
-    [System.Flags]
     public enum DeviceState
     {
-        Active = 1,
-        Disabled = 2,
-        NotPresent = 4,
-        Unplugged = 8,
-        All = 15
+        Active = 1
     }
 
     public enum AudioClientShareMode
     {
-        Shared,
-        Exclusive
+        Shared
     }
 
     public class MMDeviceEnumerator
     {
         /// <summary>
-        /// Render gives the playback endpoint; Capture gives the capture endpoint, or null when
-        /// there is none.
+        /// The playback endpoint (the capture endpoint comes from WasapiCapture).
         /// </summary>
         public MMDevice GetDefaultAudioEndpoint(DataFlow dataFlow, Role role)
         {
-            if (dataFlow == DataFlow.Capture)
-            {
-                return MMDevice.GetDefaultCapture();
-            }
-
             return MMDevice.GetDefaultPlayback();
         }
     }
 
     public class MMDevice
     {
-        private static readonly AudioMeterInformation PlaybackMeter = new AudioMeterInformation();
         internal static readonly AudioEndpointVolume PlaybackVolume = new AudioEndpointVolume("system playback");
         internal static readonly AudioMeterInformation CaptureMeter = new AudioMeterInformation();
-        private static readonly AudioEndpointVolume CaptureVolume = new AudioEndpointVolume("microphone");
 
         public string FriendlyName { get; private set; }
         public DeviceState State { get; private set; }
@@ -74,7 +56,7 @@ namespace NAudio.CoreAudioApi
 
         internal static MMDevice GetDefaultPlayback()
         {
-            return new MMDevice("Speakers (stand-in)", PlaybackMeter, PlaybackVolume);
+            return new MMDevice("Speakers (stand-in)", null, PlaybackVolume);
         }
 
         internal static MMDevice GetDefaultCapture()
@@ -86,7 +68,7 @@ namespace NAudio.CoreAudioApi
                 return null;
             }
 
-            return new MMDevice("Microphone (" + Path.GetFileName(fileName) + ")", CaptureMeter, CaptureVolume);
+            return new MMDevice("Microphone (" + Path.GetFileName(fileName) + ")", CaptureMeter, null);
         }
 
         internal static string CaptureFileName
@@ -98,7 +80,7 @@ namespace NAudio.CoreAudioApi
     public class AudioMeterInformation
     {
         /// <summary>
-        /// Peak of the latest block the device delivered, 0 to 1 (the playback meter stays 0).
+        /// Peak of the latest block the capture device delivered, 0 to 1.
         /// </summary>
         public float MasterPeakValue { get; internal set; }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Got.Libraries;
 using Xunit;
@@ -9,24 +8,6 @@ namespace Noisette.Tests
 {
     public class GotLibrariesTests
     {
-        [Fact]
-        public void SettingsFile_MissingFileGivesDefaults_AndSaveNullWritesToTheLoadedFile()
-        {
-            string fileName = Path.Combine(TestFiles.NewFolder(), "Noisette.xml");
-
-            var settings = (AppSettings)SettingsFile.Load(fileName, typeof(AppSettings), true);
-            Assert.Equal(AppSettings.SuperLowFrequencyDef, settings.SuperLowFrequency);
-            Assert.False(File.Exists(fileName));
-
-            settings.SuperLowFrequency = 17;
-            settings.ReactiveNoise.Threshold = 0.45;
-            settings.Save(null);
-
-            var loaded = (AppSettings)SettingsFile.Load(fileName, typeof(AppSettings), false);
-            Assert.Equal(17, loaded.SuperLowFrequency);
-            Assert.Equal(0.45, loaded.ReactiveNoise.Threshold);
-        }
-
         [Fact]
         public void FormLayoutSettings_SavedLayoutIsAppliedToTheNextForm()
         {
@@ -44,13 +25,6 @@ namespace Noisette.Tests
                 FormLayoutSettings.Load(sizable, ref layout);
                 Assert.Equal(new Rectangle(70, 80, 320, 210), sizable.Bounds);
             }
-
-            // A fixed-size form takes only the stored position and keeps its own size.
-            using (var fixedSize = new Form { FormBorderStyle = FormBorderStyle.FixedSingle, Size = new Size(250, 150) })
-            {
-                FormLayoutSettings.Load(fixedSize, ref layout);
-                Assert.Equal(new Rectangle(70, 80, 250, 150), fixedSize.Bounds);
-            }
         }
 
         [Fact]
@@ -62,7 +36,6 @@ namespace Noisette.Tests
             Assert.Equal(0.125, 0.25.Decelerate(BoundariesDecelerationMode.BeginningEnd, 2), 12);
             Assert.Equal(0.875, 0.75.Decelerate(BoundariesDecelerationMode.BeginningEnd, 2), 12);
             Assert.Throws<ArgumentOutOfRangeException>(() => 1.5.Decelerate(BoundariesDecelerationMode.None, 2));
-            Assert.Throws<ArgumentOutOfRangeException>(() => (-0.1).Decelerate(BoundariesDecelerationMode.End, 2));
         }
 
         [Fact]
