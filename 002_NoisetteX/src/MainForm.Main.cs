@@ -143,12 +143,12 @@ namespace NoisetteX
 		{
 			if (DoShutdown)
 			{
-				// Taken out of the tray before the exit; under Mono an icon left for the finalizer
-				// crashes or hangs the exit.
-				MainNotifyIcon.Visible = false;
-
 				SettingsFromGui();
 				Program.AppSettings.Save(null);
+
+				// Taken out of the tray before the exit, once the settings are saved; under Mono
+				// an icon left for the finalizer crashes or hangs the exit.
+				MainNotifyIcon.Visible = false;
 			}
 			else
 			{

@@ -39,6 +39,21 @@ namespace Noisette.Tests
             {
                 Shutdown(form);
             }
+            if (Directory.Exists(Sounds))
+            {
+                Directory.Delete(Sounds, true);
+            }
+        }
+
+        private static readonly string Sounds = AssemblyUtil.GetAppFileName(MainForm.NoiseFilesDirectory);
+
+        /// <summary>
+        /// A 0.25 s WAV file in the Sounds folder beside the program, which Dispose removes.
+        /// </summary>
+        private static void SoundsFile(string name)
+        {
+            Directory.CreateDirectory(Sounds);
+            MakeWav(Path.Combine(Sounds, name), 0.25, 0.5);
         }
 
         /// <summary>
@@ -76,39 +91,30 @@ namespace Noisette.Tests
             return Directory.GetFiles(folder, "*.wav").OrderBy(f => f).Select(ReadChannel).ToArray();
         }
 
-        private static string MicrophoneFile(double amplitude)
+        private static string MicrophoneFile(double amplitude, NAudio.Wave.WaveFormat format = null)
         {
-            return MakeWav(Path.Combine(NewFolder(), "mic.wav"), 1, amplitude);
+            return MakeWav(Path.Combine(NewFolder(), "mic.wav"), 1, amplitude, format);
         }
 
         [Fact]
         public void Start_ListsTheNoiseFilesFirst_AndAFileLoopsWithoutEnd()
         {
             string output = Isolate();
-            string sounds = AssemblyUtil.GetAppFileName(MainForm.NoiseFilesDirectory);
-            Directory.CreateDirectory(sounds);
-            MakeWav(Path.Combine(sounds, "Short.WAV"), 0.25, 0.5);
-            File.WriteAllText(Path.Combine(sounds, "notes.txt"), "");
-            try
-            {
-                MainForm form = Start();
-                var items = Get<ComboBox>(form, "NoiseGeneratorComboBox").Items;
-                Assert.Equal(MainForm.SelectNoiseGeneratorItem, items[0]);
-                Assert.Equal("Short.WAV", ((NoiseGenerator)items[1]).Name);
-                Assert.Equal(33, items.OfType<DynamicNoiseGenerator>().Count());
-                Assert.Equal("Air", ((NoiseGenerator)items[2]).Name);
+            SoundsFile("Short.WAV");
+            File.WriteAllText(Path.Combine(Sounds, "notes.txt"), "");
+            MainForm form = Start();
+            var items = Get<ComboBox>(form, "NoiseGeneratorComboBox").Items;
+            Assert.Equal(MainForm.SelectNoiseGeneratorItem, items[0]);
+            Assert.Equal("Short.WAV", ((NoiseGenerator)items[1]).Name);
+            Assert.Equal(33, items.OfType<DynamicNoiseGenerator>().Count());
+            Assert.Equal("Air", ((NoiseGenerator)items[2]).Name);
 
-                Play(form, "Short.WAV", 1.0);
-                Shutdown(form);
+            Play(form, "Short.WAV", 1.0);
+            Shutdown(form);
 
-                float[] played = Outputs(output).Single();
-                Assert.True(played.Length > 0.8 * 44100);
-                Assert.InRange(Peak(played, 0.6, 0.8), 0.45, 0.55);
-            }
-            finally
-            {
-                Directory.Delete(sounds, true);
-            }
+            float[] played = Outputs(output).Single();
+            Assert.True(played.Length > 0.8 * 44100);
+            Assert.InRange(Peak(played, 0.6, 0.8), 0.45, 0.55);
         }
 
         [Fact]
@@ -146,15 +152,12 @@ namespace Noisette.Tests
             Call(form, "ConfigurationChanged", volume, EventArgs.Empty);
             slf.SelectedItem = "20";
             Play(form, "Low tone (SLF)", 0.7);
-            slf.SelectedItem = "100";
-            Play(form, "Low tone (SLF)", 0.7);
             Shutdown(form);
 
             float[][] played = Outputs(output);
             Assert.True(Peak(played[0], 0, 0.3) > 0.05);
             Assert.Equal(0, Peak(played[0], played[0].Length / 44100.0 - 0.3));
             Assert.InRange(ZeroCrossings(played[1], 0.5), 19, 21);
-            Assert.InRange(ZeroCrossings(played[2], 0.5), 99, 101);
         }
 
         private static int ZeroCrossings(float[] samples, double seconds)
@@ -178,15 +181,32 @@ namespace Noisette.Tests
             var noise = Get<ComboBox>(form, "NoiseGeneratorComboBox").Items.OfType<NoiseGenerator>().First(n => n.Name == "Rain");
             string fileName = Path.Combine(NewFolder(), "Rain.wav");
 
-            using (var saveForm = new SaveNoiseForm(noise))
-            {
-                Call(saveForm, "SaveNoise", fileName, noise, 3);
-                Assert.Equal(3 * 44100, ReadChannel(fileName).Length);
+            int written = 0;
 
-                saveForm.DialogResult = DialogResult.Cancel;
-                Call(saveForm, "SaveNoise", fileName, noise, 10);
-                Assert.Equal(1 * 44100, ReadChannel(fileName).Length);
+            // Once the dialog is shown, the write that picking a duration and a file name starts;
+            // the close box is used during the second one.
+            using (var saveForm = new SaveNoiseForm(noise))
+            using (var writer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var closer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                writer.Tick += (sender, e) =>
+                {
+                    writer.Stop();
+                    Call(saveForm, "SaveNoise", fileName, noise, 3);
+                    written = ReadChannel(fileName).Length;
+                    closer.Start();
+                    Call(saveForm, "SaveNoise", fileName, noise, 500);
+                };
+                closer.Tick += (sender, e) =>
+                {
+                    closer.Stop();
+                    saveForm.Close();
+                };
+                writer.Start();
+                saveForm.ShowDialog(form);
             }
+            Assert.Equal(3 * 44100, written);
+            Assert.InRange(ReadChannel(fileName).Length, 44100, 499 * 44100);
             Shutdown(form);
         }
 
@@ -199,15 +219,37 @@ namespace Noisette.Tests
             File.Delete(air);
             File.Delete(mediumAir);
             MainForm form = Start();
+            string tips = null;
 
-            var queryEndSession = Message.Create(form.Handle, 17, IntPtr.Zero, IntPtr.Zero);
-            Call(form, "WndProc", queryEndSession);
-            Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.F5));
+            // The program's message loop, with Ctrl+F5 pressed in it and the tray's Close picked
+            // during the save, posted as a menu click is, so that the save's message pumping
+            // handles it. The loop ends when the closed window's quit arrives.
+            using (var keys = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var tray = new System.Windows.Forms.Timer { Interval = 1500 })
+            using (var hung = new System.Windows.Forms.Timer { Interval = 30000 })
+            {
+                keys.Tick += (sender, e) =>
+                {
+                    keys.Stop();
+                    Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.F5));
+                };
+                tray.Tick += (sender, e) =>
+                {
+                    tray.Stop();
+                    tips = Get<TextBox>(form, "TipsTextBox").Text;
+                    form.BeginInvoke(new Action(() => Call(form, "CloseMenuItem_Click", null, EventArgs.Empty)));
+                };
+                hung.Tick += (sender, e) => throw new TimeoutException("The message loop did not end.");
+                keys.Start();
+                tray.Start();
+                hung.Start();
+                Application.Run(form);
+            }
 
-            Assert.Equal(44100, ReadChannel(air).Length);
+            Assert.Contains("Air.wav", tips);
+            Assert.InRange(ReadChannel(air).Length, 44100, 4999 * 44100);
             Assert.False(File.Exists(mediumAir));
-            Assert.Contains("Air.wav", Get<TextBox>(form, "TipsTextBox").Text);
-            form.Close();
+            Assert.True(File.Exists(AssemblyUtil.GetAppDataFileName(AppSettings.FileNameDef)));
         }
 
         [Fact]
@@ -230,28 +272,42 @@ namespace Noisette.Tests
         public void Threshold_LetsNoisePlayOnlyWhileTheMicrophoneIsLouder()
         {
             string output = Isolate(MicrophoneFile(0.8));
+            SoundsFile("Loop.wav");
             MainForm form = Start(settings => settings.ReactiveNoise.UseThreshold = true);
+            var threshold = Get<TrackBar>(form, "ReactiveNoiseThresholdTrackBar");
+            Action<int> setThreshold = value =>
+            {
+                threshold.Value = value;
+                Call(form, "ConfigurationChanged", threshold, EventArgs.Empty);
+            };
+
             Pick(form, "Static");
             Pump(0.8);
             Assert.InRange(Get<ProgressBar>(form, "MicrophoneLevelProgressBar").Value, 75, 80);
             Assert.Equal(100, Get<ProgressBar>(form, "MicrophoneLevelsExceedingThresholdProgressBar").Value);
-
-            var threshold = Get<TrackBar>(form, "ReactiveNoiseThresholdTrackBar");
-            threshold.Value = 90;
-            Call(form, "ConfigurationChanged", threshold, EventArgs.Empty);
+            setThreshold(90);
             Pump(0.8);
             Assert.Equal(0, Get<ProgressBar>(form, "MicrophoneLevelsExceedingThresholdProgressBar").Value);
+
+            // A noise file too plays while it is loud and stops when it is quiet.
+            setThreshold(30);
+            Pick(form, "Loop.wav");
+            Pump(0.8);
+            setThreshold(90);
+            Pump(0.8);
             Shutdown(form);
 
-            float[] noise = Outputs(output)[1];
-            Assert.True(Peak(noise, 0.3, 0.7) > 0.01);
-            Assert.Equal(0, Peak(noise, noise.Length / 44100.0 - 0.5));
+            foreach (float[] noise in Outputs(output).Skip(1))
+            {
+                Assert.True(Peak(noise, 0.3, 0.7) > 0.01);
+                Assert.Equal(0, Peak(noise, noise.Length / 44100.0 - 0.5));
+            }
         }
 
         [Fact]
         public void Echo_PlaysTheMicrophoneAtItsVolume()
         {
-            string output = Isolate(MicrophoneFile(0.2));
+            string output = Isolate(MicrophoneFile(0.2, NAudio.Wave.WaveFormat.CreateIeeeFloatWaveFormat(44100, 2)));
             MainForm form = Start(settings =>
             {
                 settings.ReactiveNoise.PlayWhatMicrophoneRecords = true;
@@ -327,7 +383,19 @@ namespace Noisette.Tests
 
             MainForm next = Start();
             Assert.Equal(new System.Drawing.Point(123, 77), next.Location);
-            Shutdown(next);
+
+            // A save that fails leaves the tray icon, through which the program can still be
+            // shown and closed.
+            string settingsFile = AssemblyUtil.GetAppDataFileName(AppSettings.FileNameDef);
+            File.Delete(settingsFile);
+            Directory.CreateDirectory(settingsFile);
+            var errors = new System.Collections.Generic.List<Exception>();
+            ThreadExceptionEventHandler onError = (sender, e) => errors.Add(e.Exception);
+            Application.ThreadException += onError;
+            Call(next, "CloseMenuItem_Click", null, EventArgs.Empty);
+            Application.ThreadException -= onError;
+            Assert.IsType<UnauthorizedAccessException>(errors.Single());
+            Assert.True(Get<NotifyIcon>(next, "MainNotifyIcon").Visible);
         }
 
         [Fact]

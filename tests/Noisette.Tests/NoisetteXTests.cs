@@ -64,7 +64,6 @@ namespace Noisette.Tests
             Assert.Equal(new[] { 20, 30, 40 }.Concat(Enumerable.Repeat(50, 7)), started.NoiseVolumes);
             Assert.Equal(new[] { 22, 0, 8, 30 }, new[] { started.PausePlayingFromHour, started.PausePlayingFromMinute, started.PausePlayingUntilHour, started.PausePlayingUntilMinute });
 
-            Assert.True(form.Visible);
             for (int i = 0; i < 10; i++)
             {
                 Assert.Equal(started.NoisePlayStates[i], TestFiles.Get<CheckBox>(form, "Noise" + i + "PlayStatesCheckBox").Checked);
@@ -74,6 +73,12 @@ namespace Noisette.Tests
             Assert.Equal("wind (/nowhere/wind.wav)", TestFiles.Get<Button>(form, "Noise2LoadFileButton").Text);
             Assert.Equal("[No noise file loaded]", TestFiles.Get<Button>(form, "Noise9LoadFileButton").Text);
             Assert.Equal(0.2, Players(form)[0].Volume, 3);
+
+            // Closing the window hides it to the tray, whose icon shows it again.
+            form.Close();
+            Assert.False(form.Visible);
+            TestFiles.Call(form, "MainNotifyIcon_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            Assert.True(form.Visible);
 
             // Change ticks, a volume and the options, then close and start again.
             int fromHour = (DateTime.Now.Hour + 2) % 24, untilHour = (DateTime.Now.Hour + 3) % 24;
@@ -85,20 +90,29 @@ namespace Noisette.Tests
             Choose(form, TimeSpan.FromHours(fromHour) + TimeSpan.FromMinutes(15), TimeSpan.FromHours(untilHour) + TimeSpan.FromMinutes(45));
             TestFiles.Call(form, "CloseMenuItem_Click", null, EventArgs.Empty);
             Assert.True(form.IsDisposed);
+            Assert.False(File.Exists(multiFile));
 
-            XForm next = Start();
-
-            XSettings restored = NoisetteX.Program.AppSettings;
+            var restored = (XSettings)SettingsFile.Load(xFile, typeof(XSettings), false);
             Assert.Equal(wav, restored.NoiseFiles[0]);
             Assert.Equal(new[] { true, false, false, false, false, false, true, false, false, false }, restored.NoisePlayStates);
             Assert.Equal(new[] { 20, 80, 40 }.Concat(Enumerable.Repeat(50, 7)), restored.NoiseVolumes);
             Assert.True(restored.RandomizePlaylists && restored.DoPausePlaying);
             Assert.Equal(new[] { fromHour, 15, untilHour, 45 }, new[] { restored.PausePlayingFromHour, restored.PausePlayingFromMinute, restored.PausePlayingUntilHour, restored.PausePlayingUntilMinute });
+
+            XForm next = Start();
             Assert.Equal(80, TestFiles.Get<TrackBar>(next, "Noise1VolumeTrackBar").Value);
             Assert.True(TestFiles.Get<CheckBox>(next, "Noise6PlayStatesCheckBox").Checked);
             Assert.True(TestFiles.Get<CheckBox>(next, "RandomizePlaylistsCheckBox").Checked);
             Assert.True(TestFiles.Get<CheckBox>(next, "DoPausePlayingCheckBox").Checked);
             Assert.Equal(new[] { fromHour.ToString(), "15", untilHour.ToString(), "45" }, TimeCombos(next).Select(c => c.Text));
+
+            // A save that fails leaves the tray icon.
+            File.Delete(xFile);
+            Directory.CreateDirectory(xFile);
+            TestFiles.Call(next, "CloseMenuItem_Click", null, EventArgs.Empty);
+            Assert.IsType<UnauthorizedAccessException>(Errors.Single());
+            Errors.Clear();
+            Assert.True(TestFiles.Get<NotifyIcon>(next, "MainNotifyIcon").Visible);
         }
 
         [Fact]

@@ -38,11 +38,11 @@ namespace Noisette.Tests
         }
 
         /// <summary>
-        /// A 16-bit stereo 44.1 kHz sine of 440 Hz at amplitude (0 to 1).
+        /// A sine of 440 Hz at amplitude (0 to 1), 16-bit stereo 44.1 kHz unless format is given.
         /// </summary>
-        public static string MakeWav(string fileName, double seconds, double amplitude)
+        public static string MakeWav(string fileName, double seconds, double amplitude, WaveFormat format = null)
         {
-            var format = new WaveFormat(44100, 16, 2);
+            format = format ?? new WaveFormat(44100, 16, 2);
             using (var writer = new WaveFileWriter(fileName, format))
             {
                 for (int i = 0; i < (int)(seconds * format.SampleRate); i++)

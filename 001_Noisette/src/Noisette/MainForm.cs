@@ -23,6 +23,7 @@ namespace Noisette
 
 
         private bool DoShutdown;
+        private bool SavingAllGeneratedNoises;
 
         private WavePlayer WavePlayer;
         private IReactiveNoiseManager ReactiveNoiseManager;
@@ -82,10 +83,6 @@ namespace Noisette
             // the tray.
             if(DoShutdown)
             {
-                // Taken out of the tray before the exit; under Mono an icon left for the finalizer
-                // crashes or hangs the exit.
-                MainNotifyIcon.Visible = false;
-
                 if(WavePlayer != null)
                     WavePlayer.Close();
 
@@ -97,6 +94,10 @@ namespace Noisette
                 // persisted even if no change event fired.
                 SettingsFromGui();
                 Program.AppSettings.Save(null);
+
+                // Taken out of the tray before the exit, once the settings are saved; under Mono
+                // an icon left for the finalizer crashes or hangs the exit.
+                MainNotifyIcon.Visible = false;
             }
 
             else
@@ -121,7 +122,12 @@ namespace Noisette
         private void CloseMenuItem_Click(Object sender, EventArgs e)
         {
             DoShutdown = true;
-            Close();
+
+            // During Ctrl+F5 the save stops at its next progress report and the window is closed
+            // after it. Closed here, inside that report's DoEvents, the quit that closing the main
+            // window posts would be taken by DoEvents under Mono, and the program would not exit.
+            if(!SavingAllGeneratedNoises)
+                Close();
         }
 
         private void NoiseGeneratorComboBox_SelectedIndexChanged(Object sender, EventArgs e)
@@ -478,7 +484,21 @@ namespace Noisette
                     // Ctrl+F5 saves every generated noise. F5 without Ctrl is still reported as
                     // handled, so it does nothing.
                     if(controlWasPressed)
-                        SaveAllGeneratedNoises();
+                    {
+                        SavingAllGeneratedNoises = true;
+                        try
+                        {
+                            SaveAllGeneratedNoises();
+                        }
+                        finally
+                        {
+                            SavingAllGeneratedNoises = false;
+                        }
+
+                        // A tray Close or a session end during the save closes the window now.
+                        if(DoShutdown)
+                            Close();
+                    }
 
                     handled = true;
                     break;

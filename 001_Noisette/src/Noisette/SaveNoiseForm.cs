@@ -94,8 +94,9 @@ namespace Noisette
             streamArg.SaveNoise(fileNameArg, durationArg, SetProgressAndShouldAbortArg);
         }
         /// <summary>
-        /// Callback for the generator: returns true when the dialog has been closed with Cancel or
-        /// Abort, asking the write to stop.
+        /// Callback for the generator: returns true when the dialog has been closed, asking the
+        /// write to stop. A close box hides the dialog at once, but under Mono its DialogResult
+        /// stays None until ShowDialog returns, so a hidden dialog counts as closed too.
         /// </summary>
         private bool SetProgressAndShouldAbortArg(string fileName, double progress)
         {
@@ -110,11 +111,11 @@ namespace Noisette
 
             ProgressValueLabel.Text = string.Format("{0:f1}%", 100 * progress);
             ProgressValueLabel.Refresh();
-            // Pumps messages so the label repaints and a Close click can set DialogResult during
-            // the write.
+            // Pumps messages so the label repaints and a close of the dialog is seen during the
+            // write.
             System.Windows.Forms.Application.DoEvents();
 
-            return DialogResult == System.Windows.Forms.DialogResult.Cancel || DialogResult == System.Windows.Forms.DialogResult.Abort;
+            return !Visible || DialogResult == System.Windows.Forms.DialogResult.Cancel || DialogResult == System.Windows.Forms.DialogResult.Abort;
         }
 
 
