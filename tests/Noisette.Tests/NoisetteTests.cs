@@ -384,8 +384,7 @@ namespace Noisette.Tests
             MainForm next = Start();
             Assert.Equal(new System.Drawing.Point(123, 77), next.Location);
 
-            // A save that fails leaves the tray icon, through which the program can still be
-            // shown and closed.
+            // A save that fails leaves the tray icon, through which the window can still be shown.
             string settingsFile = AssemblyUtil.GetAppDataFileName(AppSettings.FileNameDef);
             File.Delete(settingsFile);
             Directory.CreateDirectory(settingsFile);
