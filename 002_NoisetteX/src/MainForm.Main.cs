@@ -476,7 +476,8 @@ namespace NoisetteX
 			// Handle list.
 			PlaylistFileNames[noiseIndexArg] = new StringCollection();
 
-			if (string.Compare(Path.GetExtension(fileNameArg), PlaylistFileExt, StringComparison.OrdinalIgnoreCase) == 0)
+			// A playlist that is gone stays a one-entry list, whose missing file loads nothing.
+			if (string.Compare(Path.GetExtension(fileNameArg), PlaylistFileExt, StringComparison.OrdinalIgnoreCase) == 0 && File.Exists(fileNameArg))
 			{
 				Trace.WriteLine(string.Format("Trying to load playlist \"{0}\"...", fileNameArg));
 
@@ -507,7 +508,8 @@ namespace NoisetteX
 
 		private void LoadNoise(int noiseIndexArg)
 		{
-			string fileName = PlaylistFileNames[noiseIndexArg][PlaylistIndexes[noiseIndexArg]];
+			// An empty playlist has no entry, and loads nothing.
+			string fileName = PlaylistFileNames[noiseIndexArg].Count > 0 ? PlaylistFileNames[noiseIndexArg][PlaylistIndexes[noiseIndexArg]] : null;
 
 			// Cleanup.
 
@@ -551,6 +553,8 @@ namespace NoisetteX
 				{
 					if (audio.NaturalDuration.TimeSpan.TotalSeconds < AudioDurationMin)
 					{
+						audio.Close();
+						this.Cursor = Cursors.Default;
 						return;
 					}
 				}

@@ -67,6 +67,7 @@ namespace Noisette.Tests
             Assert.Equal(double.NegativeInfinity, 0.0.Lg10S());
             Assert.Equal(-8, (-2.0).PowS(3), 12);
             Assert.Equal(-3, (-9.0).SqrtS(), 12);
+            Assert.Equal(-2, (-8.0).CubicRoot(), 12);
             Assert.Equal(0, MathLib.OptimizedPower(0, -1));
         }
     }

@@ -57,13 +57,11 @@ namespace Noisette.Tests
         }
 
         /// <summary>
-        /// The tray's Close; the reactive noise manager's timer, which the program's exit ends,
-        /// is stopped too, so it does not go on muting in the next test.
+        /// The tray's Close.
         /// </summary>
         private static void Shutdown(MainForm form)
         {
             Call(form, "CloseMenuItem_Click", null, EventArgs.Empty);
-            Get<System.Windows.Forms.Timer>(Get<ReactiveNoiseManager>(form, "ReactiveNoiseManager"), "Timer")?.Stop();
         }
 
         /// <summary>
@@ -101,15 +99,22 @@ namespace Noisette.Tests
         {
             string output = Isolate();
             SoundsFile("Short.WAV");
+            MakeWav(Path.Combine(Sounds, "Silent.wav"), 0, 0);
             File.WriteAllText(Path.Combine(Sounds, "notes.txt"), "");
             MainForm form = Start();
             var items = Get<ComboBox>(form, "NoiseGeneratorComboBox").Items;
             Assert.Equal(MainForm.SelectNoiseGeneratorItem, items[0]);
-            Assert.Equal("Short.WAV", ((NoiseGenerator)items[1]).Name);
+            Assert.Equal(new[] { "Short.WAV", "Silent.wav", "Air" }, items.Cast<object>().Skip(1).Take(3).Select(item => ((NoiseGenerator)item).Name));
             Assert.Equal(33, items.OfType<DynamicNoiseGenerator>().Count());
-            Assert.Equal("Air", ((NoiseGenerator)items[2]).Name);
 
             Play(form, "Short.WAV", 1.0);
+
+            // An empty file gives silence, as much as is asked for.
+            var buffer = Enumerable.Repeat((byte)1, 800).ToArray();
+            var read = System.Threading.Tasks.Task.Run(() => ((NoiseGenerator)items[2]).Read(buffer, 0, buffer.Length));
+            Assert.True(read.Wait(2000));
+            Assert.Equal(800, read.Result);
+            Assert.All(buffer, value => Assert.Equal(0, value));
             Shutdown(form);
 
             float[] played = Outputs(output).Single();
@@ -207,7 +212,48 @@ namespace Noisette.Tests
             }
             Assert.Equal(3 * 44100, written);
             Assert.InRange(ReadChannel(fileName).Length, 44100, 499 * 44100);
+
+            // The user picks 500 in the list, names the file in the file dialog, and clicks Close
+            // during the write.
+            string named = Path.Combine(NewFolder(), "Named.wav");
+            using (var saveForm = new SaveNoiseForm(noise))
+            using (var picker = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var namer = new System.Windows.Forms.Timer { Interval = 100 })
+            using (var closer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                picker.Tick += (sender, e) =>
+                {
+                    picker.Stop();
+                    namer.Start();
+                    Get<ComboBox>(saveForm, "DurationComboBox").SelectedItem = "500";
+                    saveForm.Close();
+                };
+                namer.Tick += (sender, e) =>
+                {
+                    Form fileDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form && open != saveForm);
+                    if (fileDialog != null)
+                    {
+                        namer.Stop();
+                        closer.Start();
+                        AllControls(fileDialog).OfType<ComboBox>().First(box => box.Text == noise.Name).Text = named;
+                        AllControls(fileDialog).OfType<Button>().First(button => button.Text == "Save").PerformClick();
+                    }
+                };
+                closer.Tick += (sender, e) =>
+                {
+                    closer.Stop();
+                    Get<Button>(saveForm, "CloseButton").PerformClick();
+                };
+                picker.Start();
+                saveForm.ShowDialog(form);
+            }
+            Assert.InRange(ReadChannel(named).Length, 44100, 499 * 44100);
             Shutdown(form);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));
         }
 
         [Fact]

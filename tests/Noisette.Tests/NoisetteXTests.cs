@@ -146,7 +146,13 @@ namespace Noisette.Tests
             string tooShort = TestFiles.MakeWav(Path.Combine(folder, "short.wav"), 1, 0.5);
             string list = Path.Combine(folder, "night.mpl");
             File.WriteAllLines(list, new[] { "// night", first, "", "; then", Path.Combine(folder, "missing.wav"), tooShort, "<!-- last -->", second });
-            XForm form = Start(s => s.NoiseVolumes[2] = 40);
+            string empty = Path.Combine(folder, "empty.mpl"), gone = Path.Combine(folder, "gone.mpl");
+            File.WriteAllText(empty, "");
+
+            // An empty playlist and one that is gone since it was saved load nothing.
+            XForm form = Start(s => { s.NoiseVolumes[2] = 40; s.NoiseFiles[0] = empty; s.NoiseFiles[1] = gone; s.NoisePlayStates[0] = s.NoisePlayStates[1] = true; });
+            Assert.Equal("gone (" + gone + ")", TestFiles.Get<Button>(form, "Noise1LoadFileButton").Text);
+            Assert.Null(Players(form)[0] ?? Players(form)[1]);
 
             // What the load button does once its dialog returns the file.
             NoisetteX.Program.AppSettings.NoiseFiles[2] = list;

@@ -71,7 +71,7 @@ namespace Noisette
 		public AirSampleGenerator(AirSampleGenerator sampleGeneratorArg):
 			this(sampleGeneratorArg.Name, sampleGeneratorArg.SampleRate, sampleGeneratorArg.BitsPerSample, sampleGeneratorArg.ChannelCount, sampleGeneratorArg.Volume,
 				sampleGeneratorArg.FirstBeatSamplePosition, sampleGeneratorArg.SilenceBeatSamplePosition, sampleGeneratorArg.SecondBeatSamplePosition, sampleGeneratorArg.AverageCount,
-				sampleGeneratorArg.Scale, sampleGeneratorArg.PositiveSampleProbability, sampleGeneratorArg.ScaleMultiplierForNegativeSample,
+				sampleGeneratorArg.Scale * sampleGeneratorArg.SampleRate / 44100, sampleGeneratorArg.PositiveSampleProbability, sampleGeneratorArg.ScaleMultiplierForNegativeSample,
 				sampleGeneratorArg.BounceAmplitudeMin, sampleGeneratorArg.HighFrequenciesBias)
 		{
 		}

@@ -21,7 +21,7 @@ namespace Noisette
 		public CascadeSampleGenerator(CascadeSampleGenerator sampleGeneratorArg):
 			this(sampleGeneratorArg.Name, sampleGeneratorArg.SampleRate, sampleGeneratorArg.BitsPerSample, sampleGeneratorArg.ChannelCount, sampleGeneratorArg.Volume,
 				sampleGeneratorArg.FirstBeatSamplePosition, sampleGeneratorArg.SilenceBeatSamplePosition, sampleGeneratorArg.SecondBeatSamplePosition, sampleGeneratorArg.AverageCount,
-				sampleGeneratorArg.Scale, sampleGeneratorArg.PositiveSampleProbability)
+				sampleGeneratorArg.Scale * sampleGeneratorArg.SampleRate / 44100, sampleGeneratorArg.PositiveSampleProbability)
 		{
 		}
 

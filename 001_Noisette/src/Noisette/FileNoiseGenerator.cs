@@ -66,6 +66,20 @@ namespace Noisette
 				}
 
 				int bytesRead					= WaveStream.Read(bufferArg, offsetArg, countRead);
+
+				// A reader that ends before its reported length is rewound; one that gives nothing
+				// from its start, such as an empty file, leaves the rest of the request silent.
+				if (bytesRead == 0)
+				{
+					if (WaveStream.Position == 0)
+					{
+						Array.Clear(bufferArg, offsetArg, countArg - totalBytesRead);
+						break;
+					}
+
+					WaveStream.Position			= 0;
+				}
+
 				offsetArg						+= bytesRead;
 				totalBytesRead					+= bytesRead;
 			}

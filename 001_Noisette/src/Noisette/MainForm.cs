@@ -86,9 +86,10 @@ namespace Noisette
                 if(WavePlayer != null)
                     WavePlayer.Close();
 
-                // ReactiveNoiseManager is created in MainForm_Load. If Load threw before that
-                // line, this call would hit a null field.
-                ReactiveNoiseManager.Close();
+                // ReactiveNoiseManager is created in MainForm_Load, which may have thrown before
+                // that line.
+                if(ReactiveNoiseManager != null)
+                    ReactiveNoiseManager.Close();
 
                 // Settings are read from the controls before Save, so the last control values are
                 // persisted even if no change event fired.

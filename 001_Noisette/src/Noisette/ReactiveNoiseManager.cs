@@ -70,6 +70,11 @@ namespace Noisette
 				{
 					PlayerOfRecordedNoise.Close();
 				}
+
+				if (Timer != null)
+				{
+					Timer.Dispose();
+				}
 			}
 			catch (Exception ex)
 			{

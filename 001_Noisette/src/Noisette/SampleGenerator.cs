@@ -152,9 +152,9 @@ namespace Noisette {
 				return true;
 			}
 			// Position within the repeating play-then-silence cycle, counted from the first beat.
-			// With PlaySampleCount 100 and SilenceSampleCount 50, offsets 0 to 100 play and 101 to
-			// 149 are silent, so the play span includes one more sample than its count.
-			return (SamplePosition - FirstBeatSamplePosition) % PlayAndSilenceSampleCount > PlaySampleCount;
+			// With PlaySampleCount 100 and SilenceSampleCount 50, offsets 0 to 99 play and 100 to
+			// 149 are silent.
+			return (SamplePosition - FirstBeatSamplePosition) % PlayAndSilenceSampleCount >= PlaySampleCount;
 		}
 
 		public int GenerateAdvanceSample(double superLowFrequency) {

@@ -47,9 +47,9 @@ namespace Noisette
 
             try
             {
-                // Both controls are disabled so another duration cannot start a nested save from
-                // the DoEvents pumping during the write.
-                CloseButton.Enabled = false;
+                // The duration list is disabled so another duration cannot start a nested save from
+                // the DoEvents pumping during the write; Close is enabled, so it can stop the write.
+                CloseButton.Enabled = true;
                 DurationComboBox.Enabled = false;
 
                 // MinValue makes the next progress report update the label instead of being

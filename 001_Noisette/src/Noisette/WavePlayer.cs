@@ -30,8 +30,17 @@ namespace Noisette
                 return;
             }
             Player = new NAudio.Wave.WasapiOut(NAudio.CoreAudioApi.AudioClientShareMode.Shared, useEventSync: false, latency: WavePlayer.StreamLatency);
-            Player.Init(WaveProvider);
-            Player.Play();
+            // An output that fails to start is released, so a later Play tries again.
+            try
+            {
+                Player.Init(WaveProvider);
+                Player.Play();
+            }
+            catch
+            {
+                Close();
+                throw;
+            }
         }
         public void Close()
         {

@@ -77,7 +77,7 @@ namespace Got.Libraries
         }
         public static double CubicRoot(this double x)
         {
-            return Math.Pow(x, 1.0 / 3.0);
+            return Math.Sign(x) * Math.Pow(Math.Abs(x), 1.0 / 3.0);
         }
         /// <summary>
         /// Maps x in [0, 1] onto an eased curve in [0, 1] that keeps both ends fixed; deceleration
