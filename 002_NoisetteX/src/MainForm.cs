@@ -60,15 +60,15 @@ namespace NoisetteX
 
 		// *** Active.
 
-		public StringCollection[] PlaylistFileNames = new StringCollection[10];
+		public StringCollection[] PlaylistFileNames = new StringCollection[AppSettings.NoiseCount];
 		/// <summary>
 		/// Current entry in each PlaylistFileNames slot. It is kept below that slot's Count.
 		/// </summary>
-		public int[] PlaylistIndexes = new int[10];
+		public int[] PlaylistIndexes = new int[AppSettings.NoiseCount];
 		/// <summary>
 		/// One player per track slot. Null means nothing playable is loaded.
 		/// </summary>
-		private MediaPlayer[] NoiseAudios = new MediaPlayer[10];
+		private MediaPlayer[] NoiseAudios = new MediaPlayer[AppSettings.NoiseCount];
 
 		private Random Rng = new Random();
 
@@ -316,7 +316,7 @@ namespace NoisetteX
 
 		private void SettingsToGui()
 		{
-			for (int noiseIndex = 0; noiseIndex < 10; noiseIndex++)
+			for (int noiseIndex = 0; noiseIndex < AppSettings.NoiseCount; noiseIndex++)
 			{
 				CheckBox playStatesCheckBox = (CheckBox)GetControl("Noise" + noiseIndex.ToString() + "PlayStatesCheckBox");
 				TrackBar volumeTrackBar = (TrackBar)GetControl("Noise" + noiseIndex.ToString() + "VolumeTrackBar");
@@ -328,8 +328,8 @@ namespace NoisetteX
 					SetupFileName(noiseIndex, Program.AppSettings.NoiseFiles[noiseIndex]);
 				}
 
-				volumeTrackBar.Minimum = 0;
-				volumeTrackBar.Maximum = 100;
+				volumeTrackBar.Minimum = AppSettings.NoiseVolumeMin;
+				volumeTrackBar.Maximum = AppSettings.NoiseVolumeMax;
 
 				int tmpVolume = Program.AppSettings.NoiseVolumes[noiseIndex];
 
@@ -351,7 +351,7 @@ namespace NoisetteX
 
 		private void SettingsFromGui()
 		{
-			for (int noiseIndex = 0; noiseIndex < 10; noiseIndex++)
+			for (int noiseIndex = 0; noiseIndex < AppSettings.NoiseCount; noiseIndex++)
 			{
 				CheckBox playStatesCheckBox = (CheckBox)GetControl("Noise" + noiseIndex.ToString() + "PlayStatesCheckBox");
 				TrackBar volumeTrackBar = (TrackBar)GetControl("Noise" + noiseIndex.ToString() + "VolumeTrackBar");
@@ -445,7 +445,7 @@ namespace NoisetteX
 			if ((setVolumeArg || reloadArg) && volumeTrackBar != null)
 			{
 				// Maps the track bar 0..100 to player volume 0.0..1.0; 50 gives 0.5.
-				double audioVolume = (double)volumeTrackBar.Value / (double)volumeTrackBar.Maximum;
+				double audioVolume = (double)volumeTrackBar.Value / volumeTrackBar.Maximum;
 
 				if (audioVolume != audio.Volume)
 				{
@@ -670,23 +670,23 @@ namespace NoisetteX
 		{
 			if (pausePlayingCheckBoxArg.Checked)
 			{
-				int pausePlayinFromhour = int.Parse(pausePlayingFromHourComboBoxArg.Text);
-				int pausePlayinFromMinute = int.Parse(pausePlayingFromMinuteComboBoxArg.Text);
-				int pausePlayinUntilhour = int.Parse(pausePlayingUntilHourComboBoxArg.Text);
-				int pausePlayinUntilMinute = int.Parse(pausePlayingUntilMinuteComboBoxArg.Text);
+				int pausePlayingFromHour = int.Parse(pausePlayingFromHourComboBoxArg.Text);
+				int pausePlayingFromMinute = int.Parse(pausePlayingFromMinuteComboBoxArg.Text);
+				int pausePlayingUntilHour = int.Parse(pausePlayingUntilHourComboBoxArg.Text);
+				int pausePlayingUntilMinute = int.Parse(pausePlayingUntilMinuteComboBoxArg.Text);
 
 				TimeSpan now = DateTime.Now.TimeOfDay;
-				TimeSpan ok_from = new TimeSpan(pausePlayinFromhour, pausePlayinFromMinute, 0);
-				TimeSpan ok_to = new TimeSpan(pausePlayinUntilhour, pausePlayinUntilMinute, 0);
+				TimeSpan pauseFrom = new TimeSpan(pausePlayingFromHour, pausePlayingFromMinute, 0);
+				TimeSpan pauseUntil = new TimeSpan(pausePlayingUntilHour, pausePlayingUntilMinute, 0);
 
-				if (ok_from <= ok_to)
+				if (pauseFrom <= pauseUntil)
 				{
-					if (now >= ok_from && now <= ok_to)
+					if (now >= pauseFrom && now <= pauseUntil)
 					{
 						return true;
 					}
 				}
-				else if (now >= ok_from || now <= ok_to)
+				else if (now >= pauseFrom || now <= pauseUntil)
 				{
 					return true;
 				}
@@ -712,7 +712,7 @@ namespace NoisetteX
 
 		private void RepeatNoises()
 		{
-			for (int noiseIndex = 0; noiseIndex < 10; noiseIndex++)
+			for (int noiseIndex = 0; noiseIndex < AppSettings.NoiseCount; noiseIndex++)
 			{
 				RepeatNoise(noiseIndex);
 			}
@@ -720,7 +720,7 @@ namespace NoisetteX
 
 		private void TogglePlayingStates()
 		{
-			for (int noiseIndex = 0; noiseIndex < 10; noiseIndex++)
+			for (int noiseIndex = 0; noiseIndex < AppSettings.NoiseCount; noiseIndex++)
 			{
 				TogglePlayingState(noiseIndex);
 			}
@@ -779,7 +779,7 @@ namespace NoisetteX
 					break;
 			}
 
-			if (noiseIndex >= 0 && noiseIndex < 10)
+			if (noiseIndex >= 0 && noiseIndex < AppSettings.NoiseCount)
 			{
 				TogglePlayingStateUI(noiseIndex);
 			}
