@@ -16,8 +16,8 @@ namespace Noisette
         public const string SelectNoiseGeneratorItem = "[Select noise]";
         public const string NoiseFilesDirectory = "Sounds";
 
-        private const Int32 WmQueryEndSession = 17;
-        private const Int32 WmAppCommand = 793;
+        private const Int32 WmQueryEndSession = WM.QUERYENDSESSION;
+        private const Int32 WmAppCommand = WM.APPCOMMAND;
         private const Int32 AppCommandMediaPlayPause = 271515648;
         private const Int32 AppCommandMediaStop = 271450112;
 
@@ -72,7 +72,7 @@ namespace Noisette
             }
             catch(Exception ex)
             {
-                ExceptionManager.Show((String)null, ex);
+                ExceptionManager.Show(null, ex);
             }
         }
 
@@ -404,15 +404,15 @@ namespace Noisette
                     var noiseFileName = AssemblyUtil.GetTempAppFileName(noiseGenerator.Name, null) + ".wav";
                     // 5000 is passed as the length argument to SaveNoise for every file. Output
                     // goes to the app's temp location as "<name>.wav".
-                    if(noiseGenerator.SaveNoise(noiseFileName, 5000, SetProgressAndShouldAbortArg))
+                    if(noiseGenerator.SaveNoise(noiseFileName, 5000, SetProgressAndShouldAbort))
                         return;
                 }
             }
 
-            SetProgressAndShouldAbortArg("", 1);
+            SetProgressAndShouldAbort("", 1);
         }
 
-        private Boolean SetProgressAndShouldAbortArg(String fileNameArg, Double progress)
+        private Boolean SetProgressAndShouldAbort(String fileNameArg, Double progress)
         {
             var now = DateTime.UtcNow;
 

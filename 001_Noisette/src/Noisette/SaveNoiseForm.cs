@@ -30,10 +30,10 @@ namespace Noisette
         /// </summary>
         private void DurationComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            int durationArg = 0;
-            if (int.TryParse(DurationComboBox.Text, out durationArg))
+            int duration = 0;
+            if (int.TryParse(DurationComboBox.Text, out duration))
             {
-                SaveNoise(durationArg);
+                SaveNoise(duration);
             }
         }
 
@@ -55,24 +55,24 @@ namespace Noisette
                 // MinValue makes the next progress report update the label instead of being
                 // throttled.
                 ProgressLastSetTime = System.DateTime.MinValue;
-                SetProgressAndShouldAbortArg(fileName: null, progress: 0);
+                SetProgressAndShouldAbort(fileName: null, progress: 0);
 
                 string fileName;
-                using (var ofd = new System.Windows.Forms.SaveFileDialog())
+                using (var saveFileDialog = new System.Windows.Forms.SaveFileDialog())
                 {
-                    ofd.CheckPathExists = true;
-                    ofd.AddExtension = true;
-                    ofd.DefaultExt = ".wav";
-                    ofd.Filter = "Noise files (*.wav)|*.wav";
-                    ofd.FileName = GeneratorStream.Name;
-                    if (ofd.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
+                    saveFileDialog.CheckPathExists = true;
+                    saveFileDialog.AddExtension = true;
+                    saveFileDialog.DefaultExt = ".wav";
+                    saveFileDialog.Filter = "Noise files (*.wav)|*.wav";
+                    saveFileDialog.FileName = GeneratorStream.Name;
+                    if (saveFileDialog.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
                     {
                         // Clearing the text lets the same duration be picked again later; the
                         // finally block clears it too.
                         DurationComboBox.Text = "";
                         return;
                     }
-                    fileName = ofd.FileName;
+                    fileName = saveFileDialog.FileName;
                 }
 
                 // Lets the save dialog finish closing and repaint before the long write blocks the
@@ -80,7 +80,7 @@ namespace Noisette
                 System.Windows.Forms.Application.DoEvents();
                 SaveNoise(fileName, GeneratorStream, duration);
                 // A progress of 1 skips the throttle, so the label always ends at 100%.
-                SetProgressAndShouldAbortArg(fileName: fileName, progress: 1);
+                SetProgressAndShouldAbort(fileName: fileName, progress: 1);
             }
             finally
             {
@@ -91,14 +91,14 @@ namespace Noisette
         }
         private void SaveNoise(string fileNameArg, NoiseGenerator streamArg, int durationArg)
         {
-            streamArg.SaveNoise(fileNameArg, durationArg, SetProgressAndShouldAbortArg);
+            streamArg.SaveNoise(fileNameArg, durationArg, SetProgressAndShouldAbort);
         }
         /// <summary>
         /// Callback for the generator: returns true when the dialog has been closed, asking the
         /// write to stop. A close box hides the dialog at once, but under Mono its DialogResult
         /// stays None until ShowDialog returns, so a hidden dialog counts as closed too.
         /// </summary>
-        private bool SetProgressAndShouldAbortArg(string fileName, double progress)
+        private bool SetProgressAndShouldAbort(string fileName, double progress)
         {
             var now = System.DateTime.UtcNow;
             // Progress strictly between 0 and 1 updates at most once per second; 0 and 1 always
