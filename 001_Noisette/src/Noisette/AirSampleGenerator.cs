@@ -131,9 +131,9 @@ namespace Noisette
 		protected void ResetBounce()
 		{
 			double random				= MathLib.OptimizedPower(Random(), HighFrequenciesBias);
-			double BounceAmplitude		= BounceAmplitudeMin + (1.0 - BounceAmplitudeMin) * random;
-			BounceAmplitudeLow			= -BounceAmplitude;
-			BounceAmplitudeHigh			= BounceAmplitude;
+			double bounceAmplitude		= BounceAmplitudeMin + (1.0 - BounceAmplitudeMin) * random;
+			BounceAmplitudeLow			= -bounceAmplitude;
+			BounceAmplitudeHigh			= bounceAmplitude;
 			HasBounced					= false;
 		}
 	}

@@ -96,7 +96,7 @@ namespace Noisette
 			int bitsPerSample					= waveFormat.BitsPerSample;
 			int channels						= waveFormat.Channels;
 			int bytesPerSample					= bitsPerSample / 8;
-			int bytesPerSamples					= channels * bytesPerSample;
+			int bytesPerFrame					= channels * bytesPerSample;
 
 			using (WaveFileWriter writer = new WaveFileWriter(fileNameArg, waveFormat))
 			{
@@ -104,7 +104,7 @@ namespace Noisette
 				{
 					// One second of audio: channels × bytes per sample × sample rate, e.g. 2 × 2 ×
 					// 44100 = 176400 bytes.
-					byte[] buffer				= new byte[bytesPerSamples * sampleRate];
+					byte[] buffer				= new byte[bytesPerFrame * sampleRate];
 					Read(buffer, 0, buffer.Length);
 					writer.Write(buffer, 0, buffer.Length);
 

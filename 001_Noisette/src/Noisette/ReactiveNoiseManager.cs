@@ -50,9 +50,7 @@ namespace Noisette
 			{
 				Timer									= new System.Windows.Forms.Timer();
 				Timer.Tick								+= Timer_Tick;
-				// SamplesCountMax (100) doubles as the interval in milliseconds, matching
-				// TimerSeconds of 0.1.
-				Timer.Interval							= SamplesCountMax;
+				Timer.Interval							= (int)(TimerSeconds * 1000);
 				Timer.Enabled							= true;
 			}
 		}
