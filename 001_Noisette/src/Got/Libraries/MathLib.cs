@@ -97,16 +97,15 @@ namespace Got.Libraries
 
             if (decelerationMode == BoundariesDecelerationMode.BeginningEnd)
             {
-                var pow = deceleration;
                 if (x < 0.5)
                 {
                     // The two halves meet at 0.5 for any exponent. Example with exponent 2 and x
                     // 0.25: 0.0625 / 0.25 / 2 gives 0.125.
-                    return Math.Pow(x, pow) / Math.Pow(0.5, pow) / 2;
+                    return Math.Pow(x, deceleration) / Math.Pow(0.5, deceleration) / 2;
                 }
                 else
                 {
-                    return 1.0 - Math.Pow(1.0 - x, pow) / Math.Pow(0.5, pow) / 2;
+                    return 1.0 - Math.Pow(1.0 - x, deceleration) / Math.Pow(0.5, deceleration) / 2;
                 }
             }
 
@@ -129,7 +128,7 @@ namespace Got.Libraries
         {
             if (x > min)
             {
-                return x = x - 1;
+                return x - 1;
             }
             else
             {
@@ -213,7 +212,7 @@ namespace Got.Libraries
         {
             if (x < max)
             {
-                return x = x + 1;
+                return x + 1;
             }
             else
             {
@@ -438,9 +437,8 @@ namespace Got.Libraries
             }
             if (power == 6)
             {
-                // tripower holds b squared, so the cube of it is b to the sixth.
-                var tripower = b * b;
-                return tripower * tripower * tripower;
+                var square = b * b;
+                return square * square * square;
             }
 
             return Math.Pow(b, power);
