@@ -14,7 +14,7 @@ namespace NoisetteX
         /// <summary>
         /// Default volume for padded tracks, within NoiseVolumeMin..NoiseVolumeMax.
         /// </summary>
-        public const int NoiseVolume            = 50;
+        public const int NoiseVolumeDef         = 50;
         public const bool RandomizePlaylistsDef = false;
         public const bool DoPausePlayingDef     = false;
         public const int PausePlayingFromHourDef   = 3;
@@ -49,7 +49,7 @@ namespace NoisetteX
                 NoiseFiles.Add("");
 
             for (int i = NoiseVolumes.Count; i < NoiseCount; i++)
-                NoiseVolumes.Add(NoiseVolume);
+                NoiseVolumes.Add(NoiseVolumeDef);
         }
 
         // Returns NoisetteMulti settings (if it can load NoisetteMulti settings and delete it). If it can't, it loads normal settings.
