@@ -86,7 +86,6 @@ namespace Noisette
             {
                 DurationComboBox.Text = "";
                 DurationComboBox.Enabled = true;
-                CloseButton.Enabled = true;
             }
         }
         private void SaveNoise(string fileNameArg, NoiseGenerator streamArg, int durationArg)
